@@ -1,0 +1,6 @@
+namespace Torritix.Svdc.Core {
+    public enum UserDownloadChoice {
+        Unknown = 0,
+        NoConfigureProducts = 1
+    }
+}
