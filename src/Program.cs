@@ -31,7 +31,7 @@ namespace WinSvcAdmin {
                 sLog.ErrorFormat("Error saving setting: {0} {1}", ex.Message, ex.StackTrace);
             }
 
-            // Reset eula if not accpeted orr check eula so tray icon user gui will show after it\'s dismissed.
+            // Reset eula if not accpeted orr check eula so tray icon user gui will show after it's dismissed.
             if (eulaAccepted) {
                 try {
                     // Windows service will look for this so that it can start.
