@@ -44,8 +44,7 @@ namespace WinSvcAdmin {
             else {
                 // Reset the eula so that windows service will grey out the tray icon the next time it starts.
                 try {
-                    var exists = RegistryHelper.SettingExists("UserAgreedToEula");
-                    if (exists) {
+                    if (RegistryHelper.SettingExists("UserAgreedToEula")) {
                         var eula = RegistryHelper.GetSetting("UserAgreedToEula", null);
                         // Only an explicit "0" is deleted; a stored "1" or any other value is
                         // left, so an earlier acceptance survives a run without the flag.
@@ -62,8 +61,7 @@ namespace WinSvcAdmin {
 
             // Check if user's null value for start downloading so that the Windows service will configure products screen
             try {
-                var exists = RegistryHelper.SettingExists("UserAgreedToStartDownloading");
-                if (exists) {
+                if (RegistryHelper.SettingExists("UserAgreedToStartDownloading")) {
                     var agreedToDownload = EnumHelper.FromValue(
                         int.Parse(RegistryHelper.GetSetting("UserAgreedToStartDownloading", "0")), UserDownloadChoice.NoConfigureProducts);
                     // Only the Unknown choice is cleared, so the service asks again; every other
